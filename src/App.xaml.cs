@@ -1,5 +1,7 @@
+using System.IO;
 using System.Threading;
 using System.Windows;
+using StreamChaosDesktop.Services;
 using StreamChaosDesktop.Services.StreamDeckBridge;
 
 namespace StreamChaosDesktop
@@ -18,6 +20,10 @@ namespace StreamChaosDesktop
                 Shutdown();
                 return;
             }
+
+            LocalRuntimePaths.EnsureDirectories();
+            RuntimeArchitectureProbe.LogStartup(
+                new DiagnosticFileLogger(Path.Combine(LocalRuntimePaths.UpdaterLogDirectory, "diagnostics.log")));
 
             var main = new MainWindow();
             main.Show();
