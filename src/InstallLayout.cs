@@ -9,9 +9,9 @@ public static class InstallLayout
     /// <summary>Release channel of this build.</summary>
     public const string EnvironmentName = "beta";
     /// <summary>
-    /// Same value as BetaAppId: this build belongs to the beta channel.
+    /// This build belongs to the beta channel.
     /// </summary>
-    public const string AppId = "{2F8E4C91-7A3D-4B56-9E1F-6C0D5E4A7B2C}";
+    public const string AppId = BetaAppId;
 
     // Production installs (LocalAppData — default PrivilegesRequired=lowest).
     public const string ProductionAppId = "{8C3F9A12-5B4E-4D71-9E2C-0F1A2B3C4D5E}";
