@@ -8,16 +8,15 @@ public static class RuntimeArchitectureProbe
 {
     public static string FormatStartupLine()
     {
-        // Runtime identifier shows which payload was installed, for example an x64 build running
-        // on arm64 Windows.
-        var rid = RuntimeInformation.RuntimeIdentifier;
         return string.Join(
             " ",
             $"Is64BitProcess={Environment.Is64BitProcess}",
             $"Is64BitOS={Environment.Is64BitOperatingSystem}",
             $"ProcessArchitecture={RuntimeInformation.ProcessArchitecture}",
             $"OSArchitecture={RuntimeInformation.OSArchitecture}",
-            $"RuntimeIdentifier={rid}",
+            // Runtime identifier shows which payload was installed, for example an x64 build running
+            // on arm64 Windows.
+            $"RuntimeIdentifier={RuntimeInformation.RuntimeIdentifier}",
             $"ReleaseChannel={ReleaseChannel.Beta}");
     }
 
